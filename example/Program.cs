@@ -194,11 +194,16 @@ public static class Escenas
         boton.OnPointerUp(new PointerEventData());
     }
 
+    // Los puntos de aparición spawn1 a spawn8 de la composición cargada.
+    public static Transform[] Puntos()
+    {
+        return Enumerable.Range(1, 8).Select(i => GameObject.FindWithTag("spawn" + i).transform).ToArray();
+    }
+
     // Cada punto de aparición ocupado con el dragón que lleva.
     public static string Dragones()
     {
-        return string.Join(", ", Enumerable.Range(1, 8).Select(i => GameObject.FindWithTag("spawn" + i).transform)
-            .Where(punto => punto.childCount > 0)
+        return string.Join(", ", Puntos().Where(punto => punto.childCount > 0)
             .Select(punto => punto.gameObject.tag + " " + punto.GetChild(0).gameObject.name));
     }
 

@@ -48,7 +48,7 @@ public class MesaTests : Prueba
     {
         Mesa(semilla);
         Assert.Equal(dragones, Escenas.Dragones());
-        foreach (Transform punto in Puntos().Where(p => p.childCount > 0))
+        foreach (Transform punto in Escenas.Puntos().Where(p => p.childCount > 0))
         {
             Assert.Equal(punto.position, punto.GetChild(0).position);
             Assert.Equal(punto.rotation, punto.GetChild(0).rotation);
@@ -59,13 +59,13 @@ public class MesaTests : Prueba
     public void No_hay_oleada_nueva_mientras_quede_un_dragon()
     {
         Mesa(2);
-        GameObject[] dragones = Puntos().Where(p => p.childCount > 0).Select(p => p.GetChild(0).gameObject).ToArray();
+        GameObject[] dragones = Escenas.Puntos().Where(p => p.childCount > 0).Select(p => p.GetChild(0).gameObject).ToArray();
         foreach (GameObject dragon in dragones.Skip(1))
         {
             Object.Destroy(dragon);
         }
         Host.Frame();
-        Assert.Single(Puntos(), p => p.childCount > 0);
+        Assert.Single(Escenas.Puntos(), p => p.childCount > 0);
         Object.Destroy(dragones[0]);
         Host.Frame();
         Assert.NotNull(GameObject.FindWithTag("enemigo"));
@@ -278,11 +278,6 @@ public class MesaTests : Prueba
         Escenas.Pulsar(hechizo);
         Host.Frame();
         return GameObject.FindWithTag(etiqueta);
-    }
-
-    private static Transform[] Puntos()
-    {
-        return Enumerable.Range(1, 8).Select(i => GameObject.FindWithTag("spawn" + i).transform).ToArray();
     }
 
     private static string[] Efectos()
