@@ -118,6 +118,8 @@ public class AdmobController : MonoBehaviour
 
     public static void HandleOnAdClosed(object sender, EventArgs args)
     {
+        // The shown interstitial is done with once closed; cargarInter requests the next.
+        ((InterstitialAd)sender).Destroy();
     }
 
     public static void HandleOnAdLeavingApplication(object sender, EventArgs args)

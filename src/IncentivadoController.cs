@@ -112,6 +112,18 @@ public class IncentivadoController : MonoBehaviour
         actualizarEstado();
     }
 
+    // The singleton outlives the scene, so a destroyed controller takes its handlers off it.
+    void OnDestroy()
+    {
+        RewardBasedVideoAd.Instance.OnAdLoaded -= HandleRewardBasedVideoLoaded;
+        RewardBasedVideoAd.Instance.OnAdFailedToLoad -= HandleRewardBasedVideoFailedToLoad;
+        RewardBasedVideoAd.Instance.OnAdOpening -= HandleRewardBasedVideoOpened;
+        RewardBasedVideoAd.Instance.OnAdStarted -= HandleRewardBasedVideoStarted;
+        RewardBasedVideoAd.Instance.OnAdRewarded -= HandleRewardBasedVideoRewarded;
+        RewardBasedVideoAd.Instance.OnAdClosed -= HandleRewardBasedVideoClosed;
+        RewardBasedVideoAd.Instance.OnAdLeavingApplication -= HandleRewardBasedVideoLeftApplication;
+    }
+
     public void actualizarEstado()
     {
         rewardBasedVideo.IsLoaded();

@@ -62,7 +62,7 @@ public class InstanciarComposicionDeTerreno : MonoBehaviour
             else if(a<0.66){
             Composicion = Instantiate(Resources.Load("compo3")) as GameObject;
             }
-            else if(a<1){
+            else if(a<=1){
             Composicion = Instantiate(Resources.Load("compo4")) as GameObject;
             }  
 
@@ -148,7 +148,7 @@ public class InstanciarComposicionDeTerreno : MonoBehaviour
                     enemigo.transform.position = GameObject.FindWithTag("spawn7").transform.position;
                     enemigo.transform.rotation = GameObject.FindWithTag("spawn7").transform.rotation;
                 }
-                else if ((GameObject.FindWithTag("spawn8").transform.childCount == 0) && (aleatorio<1))
+                else if ((GameObject.FindWithTag("spawn8").transform.childCount == 0) && (aleatorio<=1))
                 {
                     enemigo = Instantiate(Resources.Load("mini_dragon_blue")) as GameObject;
                     enemigo.transform.parent = GameObject.FindWithTag("spawn8").transform;
@@ -206,7 +206,7 @@ public class InstanciarComposicionDeTerreno : MonoBehaviour
                         enemigo.transform.position = GameObject.FindWithTag("spawn7").transform.position;
                         enemigo.transform.rotation = GameObject.FindWithTag("spawn7").transform.rotation;
                     }
-                    else if((GameObject.FindWithTag("spawn8").transform.childCount==0) && (aleatorio<1))
+                    else if((GameObject.FindWithTag("spawn8").transform.childCount==0) && (aleatorio<=1))
                     {
                         enemigo = Instantiate(Resources.Load("mini_dragon_green")) as GameObject;
                         enemigo.transform.parent = GameObject.FindWithTag("spawn8").transform;
@@ -264,7 +264,7 @@ public class InstanciarComposicionDeTerreno : MonoBehaviour
                         enemigo.transform.position = GameObject.FindWithTag("spawn7").transform.position;
                         enemigo.transform.rotation = GameObject.FindWithTag("spawn7").transform.rotation;
                     }
-                    else if((GameObject.FindWithTag("spawn8").transform.childCount==0) && (aleatorio<1))
+                    else if((GameObject.FindWithTag("spawn8").transform.childCount==0) && (aleatorio<=1))
                     {
                         enemigo = Instantiate(Resources.Load("mini_dragon_red")) as GameObject;
                         enemigo.transform.parent = GameObject.FindWithTag("spawn8").transform;
@@ -272,7 +272,7 @@ public class InstanciarComposicionDeTerreno : MonoBehaviour
                         enemigo.transform.rotation = GameObject.FindWithTag("spawn8").transform.rotation;
                     }
                 }
-                else if(spawn<1){
+                else if(spawn<=1){
                     if ((GameObject.FindWithTag("spawn1").transform.childCount==0) && (aleatorio<0.1))
                     {
                         enemigo = Instantiate(Resources.Load("mini_dragon_yellow")) as GameObject;
@@ -322,7 +322,7 @@ public class InstanciarComposicionDeTerreno : MonoBehaviour
                         enemigo.transform.position = GameObject.FindWithTag("spawn7").transform.position;
                         enemigo.transform.rotation = GameObject.FindWithTag("spawn7").transform.rotation;
                     }
-                    else if((GameObject.FindWithTag("spawn8").transform.childCount==0) && (aleatorio<1))
+                    else if((GameObject.FindWithTag("spawn8").transform.childCount==0) && (aleatorio<=1))
                     {
                         enemigo = Instantiate(Resources.Load("mini_dragon_yellow")) as GameObject;
                          enemigo.transform.parent = GameObject.FindWithTag("spawn8").transform;

@@ -181,7 +181,10 @@ public class controladorMana : MonoBehaviour
             mana8.SetActive(false);
             mana9.SetActive(false);
             mana10.SetActive(false);
-            musicaPerder.Play();
+            if (!musicaPerder.isPlaying)
+            {
+                musicaPerder.Play();
+            }
         }
         // The loss needs no ball of any of the three tags in the scene as well as zero mana. Balls
         // already thrown can still hit before the game counts as lost.

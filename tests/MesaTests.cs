@@ -202,6 +202,8 @@ public class MesaTests : Prueba
             Assert.Equal(mana == 0, barra.GetComponent<AudioSource>().isPlaying);
         }
         Assert.True(Conejo().perder);
+        Host.Frame();
+        Assert.Equal(0.04f, barra.GetComponent<AudioSource>().time, 3);
     }
 
     [Theory]

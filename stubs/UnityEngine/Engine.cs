@@ -191,9 +191,14 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public bool isPlaying { get; private set; }
+        private double playStart;
+
+        // Seconds played on the host's clock; Play starts again from 0.
+        public float time => isPlaying ? (float)(Host.time - playStart) : 0;
 
         public void Play()
         {
+            playStart = Host.time;
             isPlaying = true;
         }
 

@@ -94,6 +94,8 @@ namespace UnityEngine
             {
                 DestroyNow(child.gameObject);
             }
+            obj.components.OfType<MonoBehaviour>().Where(b => b.started).ToList()
+                .ForEach(b => Call(b, "OnDestroy", null));
             obj.transform.parent = null;
             scene.Remove(obj);
             obj.destroyed = true;
