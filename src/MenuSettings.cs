@@ -55,8 +55,7 @@ public class MenuSettings : MonoBehaviour
         else
         {
             AudioListener.volume = 0;
-            Sprite spritePasado = Resources.Load<Sprite>("sonido no");
-            audio_button.image.overrideSprite = spritePasado;
+            audio_button.image.overrideSprite = Resources.Load<Sprite>("sonido no");
         }
 
         // Saved as 0 or 1 under "volume" after either branch.
